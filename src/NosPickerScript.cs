@@ -1,0 +1,26 @@
+using UnityEngine;
+using System.Collections;
+
+public class NosPickerScript : MonoBehaviour {
+
+    void OnTriggerEnter(Collider col)
+    {
+        if (col.gameObject.tag == "Player")
+        {
+            // Fills the first active VehicleNitro's gauge; one nitro component per scene is
+            // assumed.
+            FindObjectOfType<VehicleNitro>().NosImg.fillAmount = 1;
+            print("PICK");
+            StartCoroutine(HideOBJ());
+        }
+    }
+    IEnumerator HideOBJ()
+    {
+        gameObject.SetActive(false);
+        yield return new WaitForSeconds(2f);
+
+        gameObject.SetActive(true);
+
+    }
+    
+}

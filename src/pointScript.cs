@@ -1,0 +1,178 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+using System.Collections.Generic;   
+
+public class pointScript : MonoBehaviour {
+
+   
+
+	 
+	AudioSource ad1;
+	AudioSource ad2; 
+	AudioSource ad3;
+
+
+
+	int nextPoint;
+    public static bool over;
+
+    LevelsHandlerScript lv;
+    GamePlayScript gm;
+
+	public GameObject StuntFailedDialouge;
+
+	public GameObject CrashedImage;
+
+	public Image videoBar;
+    
+
+
+	public static bool timlimit;
+
+
+    /// <summary>
+    /// over and timlimit are static, so they are reset whenever this is enabled; the three sound
+    /// objects must exist under these names.
+    /// </summary>
+    void OnEnable () 
+	{
+        lv = FindObjectOfType<LevelsHandlerScript>();
+        gm = FindObjectOfType<GamePlayScript>();
+
+        ad1 = GameObject.Find("checkPointSoundEffect").GetComponent<AudioSource>();
+        ad2 = GameObject.Find("winerSoundEffect").GetComponent<AudioSource>();
+        ad3 = GameObject.Find("LoseAudioEffect").GetComponent<AudioSource>();
+        nextPoint = 0;
+        over = false;
+        timlimit = false;
+	}
+  
+
+    public void FillTimeAgain()
+   {
+	    videoBar.fillAmount = 1f;
+		over = false;
+    }
+	public void FillTimetoZero()
+    {
+		over = true;
+        videoBar.fillAmount = 0;
+    }
+	public void HideCrashDialouge(){
+		StuntFailedDialouge.SetActive (false);
+	}
+
+
+void OnTriggerEnter(Collider other)    
+{
+		// Checkpoints still count after the run is over, since this test sits outside the over
+		// guard.
+		if (other.gameObject.tag == "CheckPoint") {
+			
+			ad1.Play ();
+			other.gameObject.SetActive(false);
+			LevelsHandlerScript.point++;
+			FindObjectOfType<LevelsHandlerScript>().EnableNextPoint();
+		}
+		// over makes the first finish or crash final; later triggers are ignored.
+		if (!over) {
+			
+			if (other.gameObject.tag == "finalPos") {
+				
+				ad2.Play ();
+				over = true;
+				VehicleManagerScript.SelectedCar.GetComponent<Rigidbody> ().isKinematic = true;
+				FindObjectOfType<GamePlayScript> ().ShowGameComplete ();
+
+			}
+			if (other.gameObject.tag == "finalPos1") {
+				ad2.Play ();
+				over = true;
+				
+				FindObjectOfType<GamePlayScript> ().ShowGameComplete ();
+				// Unlike finalPos, the car keeps moving for 1.5 seconds before STOP_CAR freezes it
+				// and disables this script.
+				Invoke ("STOP_CAR", 1.5f);
+			}
+
+			if (other.gameObject.tag == "Finish") {
+				
+				ad3.Play ();
+				over = true;
+				FindObjectOfType<GamePlayScript> ().ShowGameOver ();
+            }
+
+            
+           
+		}
+}
+	
+
+void OnCollisionEnter(Collision col)
+{
+
+	if (col.gameObject.tag == "hurdle"&& !over) 
+    {
+       
+            GameOVER ();
+     }
+     
+
+
+	if (col.gameObject.tag == "Target"){
+		// Disabling the collider first keeps repeat hits from counting the same target again
+		// before it is destroyed two seconds later.
+		col.gameObject.GetComponent<BoxCollider>().enabled =false;
+		DestroyCharacter(col.gameObject);
+		GamePlayScript.enemiesCount++;
+	}
+}
+
+void DestroyCharacter(GameObject game)
+{
+	Destroy (game, 2);
+}
+
+void GameOVER()
+{
+        over = true;
+		timlimit = true;
+		ad3.Play ();
+	ShowStuntDialouge ();
+		GamePlayScript.GameComplete=true;
+
+}
+    void STOP_CAR()
+    {
+        VehicleManagerScript.SelectedCar.GetComponent<Rigidbody>().isKinematic = true;
+        enabled = false;
+    }
+ public void ShowStuntDialouge()
+    {
+		StartCoroutine (ShowCrashedStatus());
+	
+    }
+
+	/// <summary>
+	/// WaitForSeconds uses scaled time, so these steps stall while timeScale is 0.
+	/// </summary>
+	IEnumerator ShowCrashedStatus(){
+		CrashedImage.SetActive(true);
+		yield return new WaitForSeconds(1);
+		StuntFailedDialouge.SetActive(true);
+		yield return new WaitForSeconds(1);
+		CrashedImage.SetActive(false);
+	}
+
+    
+void GameOverCall()
+{
+    print("Game OVER Called");
+        if (over) {
+            FindObjectOfType<GamePlayScript>().ShowGameOver();
+            over = false;
+        }
+}
+	
+}
