@@ -9,7 +9,7 @@ public class BusSelectionScript : MonoBehaviour {
 	public GameObject BuyDialog,NotEnoughCashDialog,Locked;
 	public GameObject VideoButton,Loading;
 	public Text BusPriceText;
-	private int currentCar;
+	public int currentCar;
 	public int[] busPrices;
 	public GameObject[] Cars;
 	public static bool unlockStatus;
@@ -102,6 +102,9 @@ public class BusSelectionScript : MonoBehaviour {
 
 	void HideAllVehicles()
 	{
+		for (int i = 0; i < Cars.Length; i++) {
+			Cars [i].SetActive (false);
+		}
 	}
 
 	public void BikeClick(int bikeNo)
@@ -152,9 +155,9 @@ public class BusSelectionScript : MonoBehaviour {
 			Cars[4].SetActive(true);
 		}
 
-		// Wraps from vehicle 1 back to 6, so browsing assumes exactly six vehicles whatever the
-		// length of Cars.
-		if (currentCar == 1) 
+		// Wraps from vehicle 1, or the opening 0, back to 6, so browsing assumes exactly six
+		// vehicles whatever the length of Cars.
+		if (currentCar <= 1) 
 		{
 			currentCar = 6;
 
@@ -164,7 +167,7 @@ public class BusSelectionScript : MonoBehaviour {
 			currentCar--;
 		}
 
-		BusStatus (currentCar);
+		BikeClick (currentCar);
 	}
 
 	void EnableRightAgain()
@@ -214,7 +217,7 @@ public class BusSelectionScript : MonoBehaviour {
 			currentCar++;
 
 		}
-		BusStatus (currentCar);
+		BikeClick (currentCar);
 	}
 
 	/// <summary>
@@ -355,7 +358,7 @@ public class BusSelectionScript : MonoBehaviour {
 
 	}
 
-	void Unlock_On_Videos(int curr)
+	public void Unlock_On_Videos(int curr)
 	{
 		print ("CURRRRRr"+curr);
 

@@ -79,4 +79,9 @@ public class LevelSelectionScript : MonoBehaviour
         SceneManager.LoadSceneAsync("Level1");
 
     }
+
+    void LoadFree()
+    {
+        SceneManager.LoadSceneAsync("FreeMode");
+    }
 }

@@ -12,6 +12,9 @@ public class LevelsHandlerScript : MonoBehaviour {
 		currentLevel = PlayerPrefs.GetInt ("C_Level");
 		GameObject levelObject = Instantiate (Resources.Load ("Levels/Line" + currentLevel)) as GameObject;
 		levelObject.name = "Level"+currentLevel;
+		// point is static and outlives a reload, so each level starts counting from 0.
+		point = 0;
+		InitializeLevels ();
 	}
 
 	public void InitializeLevels(){

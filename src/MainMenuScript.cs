@@ -42,6 +42,7 @@ public class MainMenuScript : MonoBehaviour {
 
     void Start()
     {
+        ChangeBg();
         StartApp.StartAppWrapper.addBanner(StartApp.StartAppWrapper.BannerType.STANDARD, StartApp.StartAppWrapper.BannerPosition.TOP);
         // GetInt returns 0 for a missing key, so this runs only on first launch: low quality (Tick
         // 1), full music volume, privacy dialog once.

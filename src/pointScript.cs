@@ -47,6 +47,18 @@ public class pointScript : MonoBehaviour {
         over = false;
         timlimit = false;
 	}
+
+	/// <summary>
+	/// After a crash the bar drains over five seconds; once it is empty, or No empties it, the run
+	/// is over.
+	/// </summary>
+	void Update()
+	{
+		if (timlimit)
+			videoBar.fillAmount -= Time.deltaTime / 5;
+		if (over && videoBar.fillAmount <= 0)
+			GameOverCall ();
+	}
   
 
     public void FillTimeAgain()
