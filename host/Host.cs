@@ -58,7 +58,9 @@ public static class Host
 					Contact(other, by, word[0] == "touch");
 					break;
 				case "tap":
-					bool counts = Find(word[1]).GetComponent<ICanvasRaycastFilter>().IsRaycastLocationValid(
+					// As the event system does, a disabled filter lets every hit count.
+					ICanvasRaycastFilter filter = Find(word[1]).GetComponent<ICanvasRaycastFilter>();
+					bool counts = !((Behaviour)filter).enabled || filter.IsRaycastLocationValid(
 						new Vector2(float.Parse(word[2], CultureInfo.InvariantCulture), float.Parse(word[3], CultureInfo.InvariantCulture)), null);
 					Console.WriteLine(counts ? "tap counts" : "tap ignored");
 					return;
@@ -127,13 +129,13 @@ public static class Host
 		GameObject sound = Obj("MainMenuSound");
 		sound.AddComponent<AudioSource>();
 		sound.AddComponent<musicScript>();
-		// A 2x1 mask: the left pixel opaque, the right one transparent; the rect's pivot at its top right corner.
+		// A 2x1 mask: the left pixel opaque, the right one transparent; the rect's pivot at its centre.
 		Texture2D mask = new Texture2D(2, 1) { name = "MaskedButton" };
 		mask.SetPixel(0, 0, new Color(1, 1, 1, 1));
 		Image button = Add<Image>("MaskedButton");
 		button.sprite = new Sprite { name = "MaskedButton", texture = mask, rect = new Rect(0, 0, 2, 1) };
 		button.rectTransform.rect = new Rect(0, 0, 200, 100);
-		button.rectTransform.position = new Vector3(200, 100, 0);
+		button.rectTransform.position = new Vector3(100, 50, 0);
 		button.gameObject.AddComponent<AlphaButtonClickMask>();
 		Settings();
 		Add<ISMediationManager>("ISMediationManager");

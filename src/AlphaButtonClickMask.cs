@@ -23,7 +23,7 @@ public class AlphaButtonClickMask : MonoBehaviour, ICanvasRaycastFilter{
         Texture2D tex = _image.sprite.texture;
 
         // Stays false only when the sprite has a texture and GetPixels32 succeeds. A failure is
-        // only logged, and the component stays enabled.
+        // logged, and the component is disabled so raycasts skip it.
         bool error = false;
 
         // Check if the texture is readable
@@ -52,6 +52,7 @@ public class AlphaButtonClickMask : MonoBehaviour, ICanvasRaycastFilter{
         {
            
             Debug.LogError("This script need an Image with a readbale Texture2D to work.");
+            enabled = false;
         }
 	}
 
@@ -77,12 +78,12 @@ public class AlphaButtonClickMask : MonoBehaviour, ICanvasRaycastFilter{
 
 
         // The image pivot is probably not at the bottom left of the rect,
-        // thus we are going to add a fake offset to our target.
+        // thus we are going to add the pivot as an offset to our target.
         // We also need to make the point relative to the rect (between 0 and 1)
         //  so it will work with every sprite.
         Vector2 relativePointInRect = new Vector2(
-            1 + point.x / _image.rectTransform.rect.width,
-            1 + point.y / _image.rectTransform.rect.height
+            _image.rectTransform.pivot.x + point.x / _image.rectTransform.rect.width,
+            _image.rectTransform.pivot.y + point.y / _image.rectTransform.rect.height
         );
 
 

@@ -11,7 +11,8 @@ public class NosPickerScript : MonoBehaviour {
             // assumed.
             FindObjectOfType<VehicleNitro>().NosImg.fillAmount = 1;
             print("PICK");
-            StartCoroutine(HideOBJ());
+            // Run by the nitro, as hiding this object would stop its own coroutines.
+            FindObjectOfType<VehicleNitro>().StartCoroutine(HideOBJ());
         }
     }
     IEnumerator HideOBJ()

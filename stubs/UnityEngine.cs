@@ -60,7 +60,7 @@ namespace UnityEngine
 
 		internal static void Step(MonoBehaviour b, IEnumerator routine)
 		{
-			if (routine.MoveNext())
+			if (routine.MoveNext() && b.gameObject.activeInHierarchy)
 				routines.Add((b, routine, Time.time + (routine.Current is WaitForSeconds w ? w.seconds : 0)));
 		}
 
@@ -84,6 +84,7 @@ namespace UnityEngine
 					Send(b, "Awake");
 				}
 				if (active && b.enabled && !b.live) Send(b, "OnEnable");
+				if (!active) routines.RemoveAll(r => r.b == b);
 				b.live = active;
 			}
 			for (int i = 0; i < g.transform.childCount; i++)
@@ -186,6 +187,7 @@ namespace UnityEngine
 	public class RectTransform : Transform
 	{
 		public Rect rect;
+		public Vector2 pivot = new Vector2(0.5f, 0.5f);
 	}
 
 	public static class RectTransformUtility
@@ -288,6 +290,7 @@ namespace UnityEngine
 
 		public Color GetPixelBilinear(float u, float v)
 		{
+			if (!isReadable) throw new UnityException("Texture '" + name + "' is not readable.");
 			float x = Math.Clamp(u * width - 0.5f, 0, width - 1), y = Math.Clamp(v * height - 0.5f, 0, height - 1);
 			int x0 = (int)x, y0 = (int)y, x1 = Math.Min(x0 + 1, width - 1), y1 = Math.Min(y0 + 1, height - 1);
 			Color bottom = Color.Lerp(pixels[y0 * width + x0], pixels[y0 * width + x1], x - x0);
@@ -385,7 +388,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static KeyCode? held;
-		public static bool GetKey(KeyCode key) => held == key;
+		public static bool GetKeyDown(KeyCode key) => held == key;
 	}
 
 	public static class Application

@@ -430,10 +430,12 @@ public class JobTests
 	[Fact]
 	public void AlphaMaskedButton()
 	{
-		Play("tap MaskedButton 20 50", "tap MaskedButton 180 50");
+		Play("tap MaskedButton 60 50", "tap MaskedButton 180 50");
 		Assert.EndsWith("tap counts\ntap ignored\n", Printed);
 		Get<Image>("MaskedButton").sprite.texture.isReadable = false;
 		Get<AlphaButtonClickMask>("MaskedButton").Start();
 		Assert.Contains("Error: Texture 'MaskedButton' is not readable.", Printed);
+		Play("tap MaskedButton 180 50");
+		Assert.EndsWith("tap counts\n", Printed);
 	}
 }
