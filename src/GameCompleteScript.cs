@@ -3,9 +3,6 @@ using UnityEngine.UI;
 
 public class GameCompleteScript : MonoBehaviour {
     public Text CashText;
-    public GameCompleteScript()
-    {
-    }
 
     // Use this for initialization
     void Start () {

@@ -2,9 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class GameFailedScript : MonoBehaviour {
-    public GameFailedScript()
-    {
-    }
     /// <summary>
     /// Time.timeScale is global and survives the reload, so it is set back to 1.
     /// </summary>

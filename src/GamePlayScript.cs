@@ -25,9 +25,6 @@ public class GamePlayScript : MonoBehaviour {
 
     public static bool resetCar = false;
 
-    public GamePlayScript()
-    {
-    }
     /// <summary>
     /// Awake runs before any Start in the scene, so counters and time scale are reset first.
     /// </summary>

@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class finalPositionScript : MonoBehaviour {
 	private bool over;
-    public finalPositionScript()
-    {
-    }
     private void Start()
 	{
 		over = false;

@@ -7,11 +7,7 @@ namespace UnityStandardAssets.Water
 	/// </summary>
 	[ExecuteInEditMode]
 	public class WaterBasic : MonoBehaviour {
-		public WaterBasic()
-        {
-        }
-
-        void Update()
+		void Update()
 		{
 			Renderer renderer = GetComponent<Renderer>();
 			if (!renderer)
