@@ -7,7 +7,7 @@ public class DandaScript : MonoBehaviour {
 	{
 		// Swings on local X between -20 and +20 degrees. One full cycle takes 2π/1.5, about 4.2
 		// seconds.
-		gameObject.transform.localRotation = Quaternion.Euler(
+		transform.localRotation = Quaternion.Euler(
 			maxRotation * Mathf.Sin(Time.time * speed),
 			90,
 			90

@@ -28,8 +28,8 @@ public class LevelSelectionScript : MonoBehaviour
         int no = PlayerPrefs.GetInt("T_Levels", 1);
         for (int i = 0; i < 20; i++)
         {
-            locks[i] = LocksParent.transform.GetChild(i).gameObject.GetComponent<Button>();
-            locks_Img[i] = LocksParent.transform.GetChild(i).transform.GetChild(0).gameObject.GetComponent<Image>();
+            locks[i] = LocksParent.transform.GetChild(i).GetComponent<Button>();
+            locks_Img[i] = LocksParent.transform.GetChild(i).GetChild(0).GetComponent<Image>();
         }
 
         // Lock everything, then unlock the first no buttons; a lock image at alpha 1 shows, at

@@ -32,9 +32,9 @@ public class LevelsHandlerScript : MonoBehaviour {
 		
 		// point counts checkpoints passed; child point is the next one to show, and child point -
 		// 1 becomes the respawn transform.
-		transform.GetChild (currentLevel-1).transform.GetChild (point).gameObject.SetActive(true);
+		transform.GetChild (currentLevel-1).GetChild (point).gameObject.SetActive(true);
 		if(point!=0)
-		lastCheckPointPosition = transform.GetChild (currentLevel-1).transform.GetChild (point-1).gameObject.transform;
+		lastCheckPointPosition = transform.GetChild (currentLevel-1).GetChild (point-1);
 		print ("NEXT"+point);
 	}
 	

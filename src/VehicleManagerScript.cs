@@ -12,7 +12,7 @@ public class VehicleManagerScript : MonoBehaviour {
         int car = PlayerPrefs.GetInt("SelectedCar");
 
 		Cars[car].SetActive(true);
-		SelectedCar = Cars[car].gameObject;
+		SelectedCar = Cars[car];
 		
 	}
 }
