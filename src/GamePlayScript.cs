@@ -55,8 +55,8 @@ public class GamePlayScript : MonoBehaviour {
     void Start ()
     {
         StartCoroutine(StartText());
-        int SleectedLevel = PlayerPrefs.GetInt("C_Level");
-        levelText.text = "Level " + SleectedLevel;
+        int SelectedLevel = PlayerPrefs.GetInt("C_Level");
+        levelText.text = "Level " + SelectedLevel;
         // A value of 1 selects bike controls and disables the RCC buttons. Any other value,
         // including the default 0, selects car controls.
         if (PlayerPrefs.GetInt("SelectedCar") == 1)

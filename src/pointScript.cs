@@ -8,9 +8,9 @@ public class pointScript : MonoBehaviour {
    
 
 	 
-	AudioSource ad1;
-	AudioSource ad2; 
-	AudioSource ad3;
+	AudioSource checkPointSound;
+	AudioSource winSound; 
+	AudioSource loseSound;
 
 
 
@@ -40,9 +40,9 @@ public class pointScript : MonoBehaviour {
         lv = FindObjectOfType<LevelsHandlerScript>();
         gm = FindObjectOfType<GamePlayScript>();
 
-        ad1 = GameObject.Find("checkPointSoundEffect").GetComponent<AudioSource>();
-        ad2 = GameObject.Find("winerSoundEffect").GetComponent<AudioSource>();
-        ad3 = GameObject.Find("LoseAudioEffect").GetComponent<AudioSource>();
+        checkPointSound = GameObject.Find("checkPointSoundEffect").GetComponent<AudioSource>();
+        winSound = GameObject.Find("winerSoundEffect").GetComponent<AudioSource>();
+        loseSound = GameObject.Find("LoseAudioEffect").GetComponent<AudioSource>();
         nextPoint = 0;
         over = false;
         timlimit = false;
@@ -82,7 +82,7 @@ void OnTriggerEnter(Collider other)
 		// guard.
 		if (other.gameObject.tag == "CheckPoint") {
 			
-			ad1.Play ();
+			checkPointSound.Play ();
 			other.gameObject.SetActive(false);
 			LevelsHandlerScript.point++;
 			FindObjectOfType<LevelsHandlerScript>().EnableNextPoint();
@@ -92,14 +92,14 @@ void OnTriggerEnter(Collider other)
 			
 			if (other.gameObject.tag == "finalPos") {
 				
-				ad2.Play ();
+				winSound.Play ();
 				over = true;
 				VehicleManagerScript.SelectedCar.GetComponent<Rigidbody> ().isKinematic = true;
 				FindObjectOfType<GamePlayScript> ().ShowGameComplete ();
 
 			}
 			if (other.gameObject.tag == "finalPos1") {
-				ad2.Play ();
+				winSound.Play ();
 				over = true;
 				
 				FindObjectOfType<GamePlayScript> ().ShowGameComplete ();
@@ -110,7 +110,7 @@ void OnTriggerEnter(Collider other)
 
 			if (other.gameObject.tag == "Finish") {
 				
-				ad3.Play ();
+				loseSound.Play ();
 				over = true;
 				FindObjectOfType<GamePlayScript> ().ShowGameOver ();
             }
@@ -150,7 +150,7 @@ void GameOVER()
 {
         over = true;
 		timlimit = true;
-		ad3.Play ();
+		loseSound.Play ();
 	ShowStuntDialouge ();
 		GamePlayScript.GameComplete=true;
 
