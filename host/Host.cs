@@ -46,7 +46,7 @@ public static class Host
 					Engine.Send(script, target[1], args);
 					break;
 				case "key":
-					Input.held = Enum.Parse<KeyCode>(word[1]);
+					Input.pressed = Enum.Parse<KeyCode>(word[1]);
 					break;
 				case "wait":
 					for (float t = 0; t < float.Parse(word[1], CultureInfo.InvariantCulture); t += Engine.frame) Engine.Frame();
@@ -78,7 +78,7 @@ public static class Host
 			return;
 		}
 		Step();
-		Input.held = null;
+		Input.pressed = null;
 	}
 
 	static GameObject Find(string name) => GameObject.Find(name) ?? throw new Exception("no active " + name);

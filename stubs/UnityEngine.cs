@@ -286,11 +286,13 @@ namespace UnityEngine
 
 		public void SetPixel(int x, int y, Color color) => pixels[y * width + x] = color;
 
-		public Color[] GetPixels32() => isReadable ? (Color[])pixels.Clone() : throw new UnityException("Texture '" + name + "' is not readable.");
+		UnityException NotReadable() => new UnityException("Texture '" + name + "' is not readable.");
+
+		public Color[] GetPixels32() => isReadable ? (Color[])pixels.Clone() : throw NotReadable();
 
 		public Color GetPixelBilinear(float u, float v)
 		{
-			if (!isReadable) throw new UnityException("Texture '" + name + "' is not readable.");
+			if (!isReadable) throw NotReadable();
 			float x = Math.Clamp(u * width - 0.5f, 0, width - 1), y = Math.Clamp(v * height - 0.5f, 0, height - 1);
 			int x0 = (int)x, y0 = (int)y, x1 = Math.Min(x0 + 1, width - 1), y1 = Math.Min(y0 + 1, height - 1);
 			Color bottom = Color.Lerp(pixels[y0 * width + x0], pixels[y0 * width + x1], x - x0);
@@ -387,8 +389,8 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		public static KeyCode? held;
-		public static bool GetKeyDown(KeyCode key) => held == key;
+		public static KeyCode? pressed;
+		public static bool GetKeyDown(KeyCode key) => pressed == key;
 	}
 
 	public static class Application
